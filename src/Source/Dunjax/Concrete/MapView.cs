@@ -3,7 +3,6 @@ using Dunjax.Attributes;
 using Dunjax.Entities.Beings.Monsters;
 using Dunjax.Entities.Shots;
 using Dunjax.Entities;
-using Dunjax.Entities.Coordinates;
 using Dunjax.Geometry;
 using Dunjax.Gui;
 using Dunjax.Images;

@@ -1,0 +1,9 @@
+using System;
+
+namespace Dunjax.Attributes
+{
+	[AttributeUsage (AttributeTargets.Constructor)]
+	public class Constructor : Attribute
+	{
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Dunjax.Attributes
+{
+	[AttributeUsage (AttributeTargets.Method)]
+	public class HookOverride : Attribute
+	{
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Dunjax.Attributes
+{
+	[AttributeUsage (AttributeTargets.Property)]
+	public class Property : Attribute
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Dunjax.Entities.Beings.Monsters
+{
+	public interface IMonster : IMapEntity
+	{
+	}
+}

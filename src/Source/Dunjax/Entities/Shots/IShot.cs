@@ -1,0 +1,6 @@
+namespace Dunjax.Entities.Shots
+{
+	public interface IShot : IMapEntity
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Dunjax.Entities
+{
+	public enum Side
+	{
+		Left,
+		Right,
+		NeitherSide,
+	}
+}

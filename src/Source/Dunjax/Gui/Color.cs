@@ -1,0 +1,8 @@
+namespace Dunjax.Gui
+{
+	public enum Color
+	{
+		Black,
+		Yellow,
+	}
+}

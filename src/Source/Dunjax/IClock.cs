@@ -1,0 +1,7 @@
+namespace Dunjax
+{
+	public interface IClock
+	{
+		float Time {get;}
+	}
+}

@@ -1,0 +1,8 @@
+namespace Dunjax
+{
+	public interface IFallDuration : IDuration
+	{
+		float SlowdownFactor {set;}
+		void FallStarted ();
+	}
+}

@@ -1,0 +1,9 @@
+using Dunjax.Geometry;
+
+namespace Dunjax.Images
+{
+	public interface ISystemImage
+	{
+		ISize Size {get;}
+	}
+}

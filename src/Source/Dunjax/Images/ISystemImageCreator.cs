@@ -1,0 +1,7 @@
+namespace Dunjax.Images
+{
+	public interface ISystemImageCreator
+	{
+		ISystemImage CreateSystemImage (string path);
+	}
+}

@@ -1,0 +1,10 @@
+using Dunjax.Images;
+
+namespace Dunjax.Map
+{
+	public interface ITile
+	{
+		IImage Image {get;}
+		bool BlocksSight {get;}
+	}
+}

@@ -1,0 +1,11 @@
+using Dunjax.Geometry;
+
+namespace Dunjax.Map
+{
+	public interface ITiledMap
+	{
+		ITile GetTile (IPoint location);
+		IPoint GetTileCenterLocation (IPoint location);
+		bool IsTileAtLocationVisibleFrom (IPoint location, IPoint observer, bool targetTileCanBlock);
+	}
+}

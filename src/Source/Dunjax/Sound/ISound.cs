@@ -1,0 +1,9 @@
+namespace Dunjax.Sound
+{
+	public interface ISound
+	{
+		void Play ();
+		void Stop ();
+		bool Playing {get;}
+	}
+}

@@ -1,0 +1,9 @@
+namespace Dunjax.Sound
+{
+	public interface ISystemSound
+	{
+		void Play ();
+		void Stop ();
+		bool Playing {get;}
+	}
+}

@@ -1,0 +1,7 @@
+namespace Dunjax.Sound
+{
+	public interface ISystemSoundCreator
+	{
+		ISystemSound CreateSystemSound (Concrete.Sound sound);
+	}
+}
