@@ -14,12 +14,12 @@ namespace Dunjax.Entities.Beings.Monsters.Movement.Concrete
 		
 		protected bool IsPlayerToSide ()
 		{
-			return (monster.GetSideEntityIsOn (monster.Map.Player) == Side.NeitherSide) ? false : true;
+			return monster.GetSideEntityIsOn (monster.Map.Player) != Side.NeitherSide;
 		}
 		
 		protected bool IsPlayerOnLeft ()
 		{
-			return (monster.GetSideEntityIsOn (monster.Map.Player) == Side.Left) ? true : false;
+			return monster.GetSideEntityIsOn (monster.Map.Player) == Side.Left;
 		}
 	}
 }
