@@ -33,13 +33,13 @@ namespace Dunjax.Concrete
 		protected override void AfterStart ()
 		{
 			var timeSpentFalling = Math.Max (clock.Time - currentFallStartTime, 1);
-			var timeBetweenMoves = .55f * timeSpentFalling / slowdownFactor;
+			var movesPerSecond = .55f * timeSpentFalling / slowdownFactor;
 			
-			var movesPerSecond = (int) (1000f / timeBetweenMoves);
-			movesPerSecond = Math.Max (movesPerSecond, MinDelayBetweenFallMoves);
-			movesPerSecond = Math.Min (movesPerSecond, StartingDelayBetweenFallMoves);
+			var timeBetweenMoves = (int) (1000f / movesPerSecond);
+			timeBetweenMoves = Math.Max (timeBetweenMoves, MinDelayBetweenFallMoves);
+			timeBetweenMoves = Math.Min (timeBetweenMoves, StartingDelayBetweenFallMoves);
 			
-			Length = movesPerSecond;
+			Length = timeBetweenMoves;
 		}
 	}
 }
