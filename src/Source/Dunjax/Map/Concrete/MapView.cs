@@ -144,10 +144,10 @@ namespace Dunjax.Map.Concrete
 				for (var y = 0; y < imageTileSize.Height; y ++)
 				{
 					tileBlocked [x, y] = ! map.IsTileAtLocationVisibleFrom (position, observerCenter, false);
-					position.Y += (short) TileSize.Height;
+					position.Y += TileSize.Height;
 				}
 				
-				position.X += (short) TileSize.Width;
+				position.X += TileSize.Width;
 			}
 		}
 		
@@ -175,12 +175,12 @@ namespace Dunjax.Map.Concrete
 					}
 					
 					imageY ++;
-					curTileLocation.Y += (short) TileSize.Height;
+					curTileLocation.Y += TileSize.Height;
 					location_Y += TileSize.Height;
 				}
 				
 				imageX ++;
-				curTileLocation.X += (short) TileSize.Width;
+				curTileLocation.X += TileSize.Width;
 				location_X += TileSize.Width;
 			}
 		}
@@ -195,7 +195,7 @@ namespace Dunjax.Map.Concrete
 		
 		protected IDrawingArea DrawingArea;
 		readonly IPoint oldTopLeftTileLocation =
-			GeometryFactory.CreatePoint ((short) -1, (short) -1);
+			GeometryFactory.CreatePoint (-1, -1);
 		public static bool UseLOSBlocking = true;
 		
 		protected void DrawEntity (IMapEntity entity)
