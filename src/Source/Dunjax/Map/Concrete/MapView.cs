@@ -101,9 +101,9 @@ namespace Dunjax.Map.Concrete
 		{
 			var playerX = boundsOnMap.Center.X;
 			
-			var xOffside = playerX % TileSize.Width;
-			topLeftTileLocation.X = (short) (playerX - xOffside);
-			topLeftTileImageLocation.X = (short) (boundsOnMap.Width / 2 - xOffside);
+			var xOffset = playerX % TileSize.Width;
+			topLeftTileLocation.X = (short) (playerX - xOffset);
+			topLeftTileImageLocation.X = (short) (boundsOnMap.Width / 2 - xOffset);
 			
 			while (topLeftTileImageLocation.X > 0)
 			{
@@ -158,30 +158,30 @@ namespace Dunjax.Map.Concrete
 			curTileLocation.X = (short) (topLeftTileLocation.X + TileSize.Width / 2);
 			
 			var imageX = 0;
-			var location_X = topLeftTileImageLocation.X;
+			var drawX = topLeftTileImageLocation.X;
 			while (imageX < imageTileSize.Width)
 			{
 				curTileLocation.Y = (short) (topLeftTileLocation.Y + TileSize.Height / 2);
 				
 				var imageY = 0;
-				var location_Y = topLeftTileImageLocation.Y;
+				var drawY = topLeftTileImageLocation.Y;
 				while (imageY < imageTileSize.Height)
 				{
 					if (! tileBlocked [imageX, imageY])
 					{
 						var tile = ((ITiledMap) Map).GetTile (curTileLocation);
 						var image = tile.Image;
-						DrawingArea.DrawImage (image, location_X, location_Y);
+						DrawingArea.DrawImage (image, drawX, drawY);
 					}
 					
 					imageY ++;
 					curTileLocation.Y += TileSize.Height;
-					location_Y += TileSize.Height;
+					drawY += TileSize.Height;
 				}
 				
 				imageX ++;
 				curTileLocation.X += TileSize.Width;
-				location_X += TileSize.Width;
+				drawX += TileSize.Width;
 			}
 		}
 		
