@@ -72,15 +72,13 @@ namespace Dunjax.Map.Concrete
 			var monsters = map.monsters;
 			for (var monsterNum = 0; monsterNum < monsters.Count; monsterNum++)
 			{
-				var monster = monsters [monsterNum];
-				DrawEntity (monster);
+				DrawEntity (monsters [monsterNum]);
 			}
 			
 			var animationEntities = map.animationEntities;
 			for (var animationEntityNum = 0; animationEntityNum < animationEntities.Count; animationEntityNum++)
 			{
-				var animationEntity = animationEntities [animationEntityNum];
-				DrawEntity (animationEntity);
+				DrawEntity (animationEntities [animationEntityNum]);
 			}
 			
 			DrawEntity (Map.Player);
@@ -88,8 +86,7 @@ namespace Dunjax.Map.Concrete
 			var shots = map.shots;
 			for (var shotNum = 0; shotNum < shots.Count; shotNum++)
 			{
-				var shot = shots [shotNum];
-				DrawEntity (shot);
+				DrawEntity (shots [shotNum]);
 			}
 			
 			DrawSightBlockedTiles ();
@@ -169,9 +166,7 @@ namespace Dunjax.Map.Concrete
 				{
 					if (! tileBlocked [imageX, imageY])
 					{
-						var tile = ((ITiledMap) Map).GetTile (curTileLocation);
-						var image = tile.Image;
-						DrawingArea.DrawImage (image, drawX, drawY);
+						DrawingArea.DrawImage (((ITiledMap) Map).GetTile (curTileLocation).Image, drawX, drawY);
 					}
 					
 					imageY ++;
